@@ -1,0 +1,138 @@
+using auction_forest_desktop.Function;
+using auction_forest_desktop.Moduls;
+using DevExpress.XtraEditors;
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using Xunit;
+
+namespace tests
+{
+    [Collection("window")]
+    public class AuctionWindowTests
+    {
+        private readonly Server server;
+
+        public AuctionWindowTests(Server server)
+        {
+            this.server = server;
+        }
+
+        [Fact]
+        public void Details_fill_the_labels()
+        {
+            var form = Ui.Open("1", "11", "101");
+            Ui.WaitFor(() => Ui.Text(form, "orginal_price") == "1,000,000");
+            Assert.Equal("Дуудлага (Бүлэг)", Ui.Run(() => form.Text));
+            Assert.Equal("1,000,000", Ui.Text(form, "stock_price"));
+            Assert.Equal("5%", Ui.Text(form, "up_price_percent"));
+            Assert.Equal("60 минут", Ui.Text(form, "live_time"));
+            Assert.Matches(@"^\d{4}-\d\d-\d\d \d\d:\d\d$", Ui.Text(form, "auction_open_date"));
+            Ui.Close(form);
+        }
+
+        [Fact]
+        public void Unknown_auction_tells_to_check_the_connection()
+        {
+            var form = Ui.Open("99", "11", "101");
+            Ui.Answer("Анхаар", "OK");
+            Assert.Equal("labelControl18", Ui.Text(form, "orginal_price"));
+            Ui.Close(form);
+        }
+
+        [Fact]
+        public void Live_ticks_fill_both_lists_and_the_bounds_and_open_sending()
+        {
+            server.Offer("1", "12", "102", "1000001");
+            var form = Ui.Open("1", "11", "101");
+            var offers = Ui.Find<ListBoxControl>(form, "price_offer_listbox");
+            Ui.WaitFor(() => Ui.Run(() => offers.Items.Count) > 0 && Ui.Run(() => form.send_money_btn.Enabled));
+            Assert.Equal(2, Ui.Run(() => Ui.Find<ListBoxControl>(form, "auction_request_org_listbox").Items.Count));
+            Assert.Equal("ДУУДЛАГА ХУДАЛДАА НЭЭГДСЭН", Ui.Text(form, "auction_status"));
+            Assert.Equal("ҮНЭ ИЛГЭЭХ", Ui.Run(() => form.send_money_btn.Text));
+            Assert.StartsWith("БАГА ДҮН: ", Ui.Text(form, "PaymentStatus1"));
+            Assert.StartsWith("ДЭЭД ДҮН: ", Ui.Text(form, "PaymentStatus2"));
+            Assert.Matches(@"^\d\d:\d\d$", Ui.Text(form, "time_counter"));
+            Ui.Close(form);
+        }
+
+        [Fact]
+        public void An_offer_at_the_lower_bound_is_accepted_and_one_under_it_refused()
+        {
+            var form = Ui.Open("1", "11", "101");
+            Ui.WaitFor(() => Ui.Run(() => form.send_money_btn.Enabled) && Ui.Text(form, "PaymentStatus1") != "");
+            string lower = Ui.Text(form, "PaymentStatus1").Replace("БАГА ДҮН: ", "");
+            var message = Ui.Find<LabelControl>(form, "messageTXT");
+
+            Ui.Run(() => Ui.Find<TextEdit>(form, "call_price").Text = lower);
+            Ui.Post(() => form.send_money_btn.PerformClick());
+            Ui.WaitFor(() => Ui.Run(() => message.Text) == "Үнийн санал амжилттай илгээгдлээ.");
+            Assert.Equal(Color.FromArgb(27, 197, 189), Ui.Run(() => message.ForeColor));
+            var offers = Ui.Find<ListBoxControl>(form, "price_offer_listbox");
+            Ui.WaitFor(() => Ui.Run(() => offers.Items.Count > 0 && ((Auction.price_offer)offers.Items[0]).price == lower));
+
+            Ui.WaitFor(() => Ui.Run(() => form.send_money_btn.Enabled));
+            Ui.Run(() => Ui.Find<TextEdit>(form, "call_price").Text = "1000");
+            Ui.Post(() => form.send_money_btn.PerformClick());
+            Ui.WaitFor(() => Ui.Run(() => message.Text) == "Үнийн санал БАГА ДҮН-ээс бага байна.");
+            Assert.Equal(Color.FromArgb(238, 45, 65), Ui.Run(() => message.ForeColor));
+            Ui.Close(form);
+        }
+
+        [Fact]
+        public void Before_the_opening_and_when_cancelled_sending_stays_off()
+        {
+            var waiting = Ui.Open("3", "11", "101");
+            var cancelled = Ui.Open("4", "11", "101");
+            Ui.WaitFor(() => Ui.Text(waiting, "auction_status") == "МАТЕРИАЛ ХҮЛЭЭН АВЧ БАЙГАА");
+            Ui.WaitFor(() => Regex.IsMatch(Ui.Text(waiting, "remaining_time"), @"^00:5\d:\d\d$"));
+            Ui.WaitFor(() => Ui.Text(cancelled, "auction_status") == "ДУУДЛАГА ХУДАЛДАА ЦУЦЛАСАН");
+            Assert.False(Ui.Run(() => waiting.send_money_btn.Enabled));
+            Assert.False(Ui.Run(() => cancelled.send_money_btn.Enabled));
+            Ui.Close(waiting);
+            Ui.Close(cancelled);
+        }
+
+        [Fact]
+        public void Network_speed_is_shown_every_second()
+        {
+            var form = Ui.Open("1", "11", "101");
+            Ui.WaitFor(() => Regex.IsMatch(Ui.Text(form, "DownloadTXT"), @"^Down: \d+[.,]\d\d KB/s \| Up: \d+[.,]\d\d KB/s$"));
+            Ui.Close(form);
+        }
+
+        [Fact]
+        public void Without_the_server_sending_fails_and_after_its_restart_the_window_joins_again()
+        {
+            var form = Ui.Open("1", "11", "101");
+            Ui.WaitFor(() => Ui.Run(() => form.send_money_btn.Enabled));
+            server.Stop();
+            Ui.Post(() => form.send_money_btn.PerformClick());
+            Ui.WaitFor(() => Ui.Text(form, "messageTXT") == "Холболтын алдаа");
+            server.Start();
+            Ui.WaitFor(() => server.Lines.Any(l => l.StartsWith("JoinAuction 1 ")), 60);
+            Ui.WaitFor(() => Ui.Run(() => form.send_money_btn.Enabled), 10);
+            Ui.Close(form);
+        }
+
+        [Fact]
+        public void Closing_asks_first_and_then_leaves_the_auction()
+        {
+            Auction form = null;
+            string id = server.NextJoin("1", () => form = Ui.Open("1", "11", "101"));
+            Ui.WaitFor(() => Ui.Run(() => form.send_money_btn.Enabled));
+            int open = function.count_dialog;
+
+            Ui.Post(() => form.Close());
+            Ui.Answer("Мэдээлэх", "Cancel");
+            Assert.True(Ui.Run(() => form.Visible));
+
+            Ui.Close(form);
+            Ui.WaitFor(() => server.Lines.Contains("LeaveAuction 1 " + id));
+            Ui.WaitFor(() => function.count_dialog == open - 1);
+            Assert.True(Ui.Run(() => form.IsDisposed));
+        }
+    }
+}
