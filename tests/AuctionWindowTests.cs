@@ -2,6 +2,7 @@ using auction_forest_desktop.Function;
 using auction_forest_desktop.Moduls;
 using DevExpress.XtraEditors;
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -133,6 +134,22 @@ namespace tests
             Ui.WaitFor(() => server.Lines.Contains("LeaveAuction 1 " + id));
             Ui.WaitFor(() => function.count_dialog == open - 1);
             Assert.True(Ui.Run(() => form.IsDisposed));
+        }
+    
+
+        [Fact]
+        public void Offer_details_list_every_offer_highest_first()
+        {
+            foreach (var price in new[] { "2001", "2150", "2300" }) server.Offer("2", "11", "101", price);
+            var form = Ui.Open("2", "11", "101");
+            Ui.Post(() => Ui.Find<SimpleButton>(form, "simpleButton1").PerformClick());
+            Ui.WaitFor(() => Ui.Shown("Үнийн санал дэлгэрэнгүй") != null);
+            var list = Ui.Find<ListBoxControl>(Ui.Shown("Үнийн санал дэлгэрэнгүй"), "price_offer_listbox");
+            Ui.WaitFor(() => Ui.Run(() => list.Items.Count) == 3);
+            Assert.Equal(new[] { "2,300", "2,150", "2,001" },
+                Ui.Run(() => list.Items.Cast<object>().Select(i => TypeDescriptor.GetProperties(i)["price"].GetValue(i)).ToArray()));
+            Ui.Run(() => { Ui.Shown("Үнийн санал дэлгэрэнгүй").Close(); return 0; });
+            Ui.Close(form);
         }
     }
 }

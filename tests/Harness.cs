@@ -25,6 +25,8 @@ namespace tests
 
         public Server()
         {
+            // The tests open several windows in one process, each holding a stream to the server; the program opens one.
+            ServicePointManager.DefaultConnectionLimit = 10;
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             port = ((IPEndPoint)listener.LocalEndpoint).Port;

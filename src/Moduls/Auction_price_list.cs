@@ -84,12 +84,13 @@ namespace auction_forest_desktop.Moduls
             DevExpress.XtraEditors.TableLayout.ItemTemplateBase itemTemplateBase1 = new DevExpress.XtraEditors.TableLayout.ItemTemplateBase();
             DevExpress.XtraEditors.TableLayout.TableColumnDefinition tableColumnDefinition1 = new DevExpress.XtraEditors.TableLayout.TableColumnDefinition();
             DevExpress.XtraEditors.TableLayout.TableColumnDefinition tableColumnDefinition2 = new DevExpress.XtraEditors.TableLayout.TableColumnDefinition();
+            DevExpress.XtraEditors.TableLayout.TableColumnDefinition tableColumnDefinition3 = new DevExpress.XtraEditors.TableLayout.TableColumnDefinition();
+            DevExpress.XtraEditors.TableLayout.TableColumnDefinition tableColumnDefinition4 = new DevExpress.XtraEditors.TableLayout.TableColumnDefinition();
             DevExpress.XtraEditors.TableLayout.TemplatedItemElement templatedItemElement1 = new DevExpress.XtraEditors.TableLayout.TemplatedItemElement();
             DevExpress.XtraEditors.TableLayout.TemplatedItemElement templatedItemElement2 = new DevExpress.XtraEditors.TableLayout.TemplatedItemElement();
             DevExpress.XtraEditors.TableLayout.TemplatedItemElement templatedItemElement3 = new DevExpress.XtraEditors.TableLayout.TemplatedItemElement();
             DevExpress.XtraEditors.TableLayout.TemplatedItemElement templatedItemElement4 = new DevExpress.XtraEditors.TableLayout.TemplatedItemElement();
             DevExpress.XtraEditors.TableLayout.TableRowDefinition tableRowDefinition1 = new DevExpress.XtraEditors.TableLayout.TableRowDefinition();
-            DevExpress.XtraEditors.TableLayout.TableRowDefinition tableRowDefinition2 = new DevExpress.XtraEditors.TableLayout.TableRowDefinition();
             labelControl1 = new DevExpress.XtraEditors.LabelControl();
             price_offer_listbox = new DevExpress.XtraEditors.ListBoxControl();
             ((System.ComponentModel.ISupportInitialize)price_offer_listbox).BeginInit();
@@ -107,35 +108,37 @@ namespace auction_forest_desktop.Moduls
             //
             // price_offer_listbox
             //
-            price_offer_listbox.ItemHeight = 64;
+            price_offer_listbox.ItemHeight = 30;
             price_offer_listbox.Location = new Point(12, 40);
             price_offer_listbox.Name = "price_offer_listbox";
-            price_offer_listbox.Size = new Size(576, 500);
+            price_offer_listbox.Size = new Size(676, 460);
             price_offer_listbox.TabIndex = 1;
+            tableColumnDefinition1.Length.Value = 150D;
+            tableColumnDefinition2.Length.Value = 230D;
+            tableColumnDefinition3.Length.Value = 110D;
             itemTemplateBase1.Columns.Add(tableColumnDefinition1);
             itemTemplateBase1.Columns.Add(tableColumnDefinition2);
-            templatedItemElement1.Appearance.Normal.Font = new Font("Tahoma", 14.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
+            itemTemplateBase1.Columns.Add(tableColumnDefinition3);
+            itemTemplateBase1.Columns.Add(tableColumnDefinition4);
+            templatedItemElement1.Appearance.Normal.Font = new Font("Tahoma", 11.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
             templatedItemElement1.Appearance.Normal.Options.UseFont = true;
             templatedItemElement1.FieldName = "price";
             templatedItemElement1.Text = "price";
             templatedItemElement1.TextAlignment = DevExpress.XtraEditors.TileItemContentAlignment.MiddleLeft;
             templatedItemElement1.TextLocation = new Point(5, 0);
-            templatedItemElement2.Appearance.Normal.ForeColor = Color.FromArgb(0, 0, 192);
-            templatedItemElement2.Appearance.Normal.Options.UseForeColor = true;
             templatedItemElement2.ColumnIndex = 1;
-            templatedItemElement2.FieldName = "date_time";
-            templatedItemElement2.Text = "date_time";
-            templatedItemElement2.TextAlignment = DevExpress.XtraEditors.TileItemContentAlignment.MiddleRight;
-            templatedItemElement2.TextLocation = new Point(-5, 0);
-            templatedItemElement3.FieldName = "company";
-            templatedItemElement3.RowIndex = 1;
-            templatedItemElement3.Text = "company";
+            templatedItemElement2.FieldName = "company";
+            templatedItemElement2.Text = "company";
+            templatedItemElement2.TextAlignment = DevExpress.XtraEditors.TileItemContentAlignment.MiddleLeft;
+            templatedItemElement3.ColumnIndex = 2;
+            templatedItemElement3.FieldName = "user";
+            templatedItemElement3.Text = "user";
             templatedItemElement3.TextAlignment = DevExpress.XtraEditors.TileItemContentAlignment.MiddleLeft;
-            templatedItemElement3.TextLocation = new Point(5, 0);
-            templatedItemElement4.ColumnIndex = 1;
-            templatedItemElement4.FieldName = "user";
-            templatedItemElement4.RowIndex = 1;
-            templatedItemElement4.Text = "user";
+            templatedItemElement4.Appearance.Normal.ForeColor = Color.FromArgb(0, 0, 192);
+            templatedItemElement4.Appearance.Normal.Options.UseForeColor = true;
+            templatedItemElement4.ColumnIndex = 3;
+            templatedItemElement4.FieldName = "date_time";
+            templatedItemElement4.Text = "date_time";
             templatedItemElement4.TextAlignment = DevExpress.XtraEditors.TileItemContentAlignment.MiddleRight;
             templatedItemElement4.TextLocation = new Point(-5, 0);
             itemTemplateBase1.Elements.Add(templatedItemElement1);
@@ -143,19 +146,15 @@ namespace auction_forest_desktop.Moduls
             itemTemplateBase1.Elements.Add(templatedItemElement3);
             itemTemplateBase1.Elements.Add(templatedItemElement4);
             itemTemplateBase1.Name = "template1";
-            tableRowDefinition1.Length.Value = 29D;
-            tableRowDefinition2.Length.Value = 25D;
-            tableRowDefinition2.PaddingBottom = 5;
-            tableRowDefinition2.PaddingTop = 2;
+            tableRowDefinition1.Length.Value = 30D;
             itemTemplateBase1.Rows.Add(tableRowDefinition1);
-            itemTemplateBase1.Rows.Add(tableRowDefinition2);
             price_offer_listbox.Templates.Add(itemTemplateBase1);
             //
             // Auction_price_list
             //
             AutoScaleDimensions = new SizeF(7F, 16F);
             AutoScaleMode = AutoScaleMode.Font;
-            ClientSize = new Size(600, 552);
+            ClientSize = new Size(700, 512);
             Controls.Add(price_offer_listbox);
             Controls.Add(labelControl1);
             FormBorderStyle = FormBorderStyle.FixedDialog;
