@@ -83,6 +83,8 @@ namespace tests
     // One UI thread with a message loop for every window the tests open, as the program's own thread is.
     public static class Ui
     {
+        private static readonly ConcurrentQueue<Action> Work = new ConcurrentQueue<Action>();
+        private static Thread UiThread;
         private static readonly SynchronizationContext Context = StartThread();
 
         private static SynchronizationContext StartThread()
@@ -93,9 +95,14 @@ namespace tests
             {
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 context = SynchronizationContext.Current;
+                // A modal box or dialog runs its own loop on this thread: a timer of the thread does the tests' work from inside.
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) => { while (Work.TryDequeue(out var work)) work(); };
+                timer.Start();
                 ready.Set();
                 Application.Run();
             }) { IsBackground = true };
+            UiThread = thread;
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             ready.Wait();
@@ -104,9 +111,12 @@ namespace tests
 
         public static T Run<T>(Func<T> f)
         {
+            if (Thread.CurrentThread == UiThread) return f();
             T result = default(T);
             Exception error = null;
-            Context.Send(_ => { try { result = f(); } catch (Exception e) { error = e; } }, null);
+            var done = new ManualResetEventSlim();
+            Work.Enqueue(() => { try { result = f(); } catch (Exception e) { error = e; } done.Set(); });
+            if (!done.Wait(TimeSpan.FromSeconds(30))) throw new TimeoutException("the UI thread did not answer in 30 s");
             if (error != null) throw error;
             return result;
         }
@@ -139,18 +149,18 @@ namespace tests
         public static string Text(Form form, string name) => Run(() => form.Controls.Find(name, true).Single().Text);
 
         // A window that the UI thread shows now (a message box or a dialog), found by its caption.
-        public static Form Shown(string caption) =>
-            Run(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == caption));
+        private static Form Showing(string caption) =>
+            Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == caption);
 
-        public static void Answer(string caption, string button)
+        public static Form Shown(string caption) => Run(() => Showing(caption));
+
+        // Clicks a button of the box with this caption once the box shows.
+        public static void Answer(string caption, string button) => WaitFor(() => Run(() =>
         {
-            WaitFor(() => Shown(caption) != null);
-            Run(() =>
-            {
-                Shown(caption).Controls.Cast<Control>().OfType<Button>().Single(b => b.Text.Replace("&", "") == button).PerformClick();
-                return 0;
-            });
-        }
+            var box = Showing(caption);
+            box?.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == button).PerformClick();
+            return box != null;
+        }));
 
         public static void Close(Form form)
         {
