@@ -4,8 +4,10 @@ using DevExpress.XtraEditors;
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -35,12 +37,18 @@ namespace tests
         }
 
         [Fact]
-        public void Unknown_auction_tells_to_check_the_connection()
+        public void Unknown_auction_or_no_server_tells_to_check_the_connection()
         {
             var form = Ui.Open("99", "11", "101");
             Ui.Answer("Анхаар", "OK");
             Assert.Equal("labelControl18", Ui.Text(form, "orginal_price"));
             Ui.Close(form);
+
+            server.Stop();
+            form = Ui.Open("1", "11", "101");
+            Ui.Answer("Анхаар", "OK");
+            Ui.Close(form);
+            server.Start();
         }
 
         [Fact]
@@ -56,8 +64,21 @@ namespace tests
             Assert.StartsWith("БАГА ДҮН: ", Ui.Text(form, "PaymentStatus1"));
             Assert.StartsWith("ДЭЭД ДҮН: ", Ui.Text(form, "PaymentStatus2"));
             Assert.Matches(@"^\d\d:\d\d$", Ui.Text(form, "time_counter"));
+
+            // A second window on another auction keeps its own bounds, and so does the first.
+            var other = Ui.Open("2", "11", "101");
+            Ui.WaitFor(() => Ui.Text(other, "PaymentStatus1") != "");
+            string lower = Ui.Text(form, "PaymentStatus1");
+            server.Offer("1", "12", "102", lower.Replace("БАГА ДҮН: ", "").Replace(",", ""));
+            Ui.WaitFor(() => Ui.Text(form, "PaymentStatus1") != lower);
+            Assert.Equal(49998, Bound(form, "PaymentStatus2") - Bound(form, "PaymentStatus1"));
+            Assert.Equal(198, Bound(other, "PaymentStatus2") - Bound(other, "PaymentStatus1"));
+            Ui.Close(other);
             Ui.Close(form);
         }
+
+        private static decimal Bound(Auction form, string name) =>
+            decimal.Parse(Ui.Text(form, name).Split(':')[1], NumberStyles.Number, CultureInfo.InvariantCulture);
 
         [Fact]
         public void An_offer_at_the_lower_bound_is_accepted_and_one_under_it_refused()
@@ -105,16 +126,25 @@ namespace tests
         }
 
         [Fact]
-        public void Without_the_server_sending_fails_and_after_its_restart_the_window_joins_again()
+        public void Without_the_server_sending_fails_closing_frees_the_window_and_after_its_restart_the_window_joins_again_once()
         {
             var form = Ui.Open("1", "11", "101");
-            Ui.WaitFor(() => Ui.Run(() => form.send_money_btn.Enabled));
+            var other = Ui.Open("2", "11", "101");
+            Ui.WaitFor(() => Ui.Run(() => form.send_money_btn.Enabled && other.send_money_btn.Enabled));
+            int open = function.count_dialog;
             server.Stop();
-            Ui.Post(() => form.send_money_btn.PerformClick());
-            Ui.WaitFor(() => Ui.Text(form, "messageTXT") == "Холболтын алдаа");
+            Ui.Post(() => other.send_money_btn.PerformClick());
+            Ui.WaitFor(() => Ui.Text(other, "messageTXT") == "Холболтын алдаа");
+            Ui.Close(other);
+            Ui.WaitFor(() => function.count_dialog == open - 1);
+
+            // The window finds its connection lost (sending goes off) and then fails to connect for a while.
+            Ui.WaitFor(() => !Ui.Run(() => form.send_money_btn.Enabled), 90);
+            Thread.Sleep(10000);
             server.Start();
-            Ui.WaitFor(() => server.Lines.Any(l => l.StartsWith("JoinAuction 1 ")), 60);
-            Ui.WaitFor(() => Ui.Run(() => form.send_money_btn.Enabled), 10);
+            Ui.WaitFor(() => Ui.Run(() => form.send_money_btn.Enabled), 30);
+            Thread.Sleep(6000);
+            Assert.Single(server.Lines, l => l.StartsWith("JoinAuction 1 "));
             Ui.Close(form);
         }
 

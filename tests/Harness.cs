@@ -93,6 +93,8 @@ namespace tests
             var ready = new ManualResetEventSlim();
             var thread = new Thread(() =>
             {
+                // As on Windows under a debugger, a control touched from another thread throws.
+                Control.CheckForIllegalCrossThreadCalls = true;
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 context = SynchronizationContext.Current;
                 // A modal box or dialog runs its own loop on this thread: a timer of the thread does the tests' work from inside.

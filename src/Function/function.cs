@@ -36,7 +36,7 @@ namespace auction_forest_desktop.Function
                 if (decimal.TryParse(price, out parsedValue))
                 {
                     // Format the value with comma as a thousand separator
-                    return string.Format(CultureInfo.InvariantCulture, "{0:0,0}", parsedValue);
+                    return string.Format(CultureInfo.InvariantCulture, "{0:#,0}", parsedValue);
                 }
                 return price;
             }

@@ -40,9 +40,9 @@ namespace auction_forest_desktop.Moduls
         private string server_open_time = "";
         private string server_live_time = "";
 
-        private static double orginal_price_clc = 0;
-        private static double max_price_clc = 0;
-        private static double up_price_percent_clc = 0;
+        private double orginal_price_clc = 0;
+        private double max_price_clc = 0;
+        private double up_price_percent_clc = 0;
 
         private Timer ping_timer;
 
@@ -99,8 +99,8 @@ namespace auction_forest_desktop.Moduls
                         foreach (auction_details_class v in check.response_JSON)
                         {
                             // double.Parse uses the current culture and throws on null or
-                            // malformed text. The catch below then closes the splash screen, and
-                            // the form never connects to the hub.
+                            // malformed text. The catch below then closes the splash screen and asks
+                            // to check the connection, and the form does not connect to the hub.
                             orginal_price_clc = double.Parse(v.orginal_price);
                             up_price_percent_clc = double.Parse(v.up_price_percent);
 
@@ -121,13 +121,16 @@ namespace auction_forest_desktop.Moduls
 
                 SplashScreenManager.CloseForm();
                 // The hub is joined only after the details request, whether it succeeded or not.
-                // An exception here skips the hub entirely and leaves the send button disabled.
+                // An exception here skips the hub entirely, leaves the send button disabled and is
+                // shown as the same message as a failed response.
                 await ConnectHub();
             }
             catch (Exception ex)
             {
                 SplashScreenManager.CloseForm();
                 Debug.WriteLine("[auction_details] " + ex.Message);
+                XtraMessageBox.Show("Интернэт холболтоо шалгана уу.", "Анхаар",
+                    MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
 
@@ -151,13 +154,15 @@ namespace auction_forest_desktop.Moduls
 
                 // When the connection drops, bidding is blocked at once and a new connection is
                 // tried after 3 seconds. Each attempt builds a fresh HubConnection and
-                // re-registers the handlers.
+                // re-registers the handlers. A start that fails raises Closed too; the catch
+                // below retries that one, so only a connection that was up is retried here.
                 _hubConnection.Closed += async () =>
                 {
+                    if (!_hubConnected) return;
                     _hubConnected = false;
-                    // The Closed handler is not guaranteed to run on the UI thread, so this
-                    // touches the button from whichever thread raised the event.
-                    SetSendBtn(false);
+                    // The Closed handler is not guaranteed to run on the UI thread, so the
+                    // button is set through BeginInvoke.
+                    if (!IsDisposed) BeginInvoke(new Action(() => SetSendBtn(false)));
                     await Task.Delay(3000);
                     if (!IsDisposed) await ConnectHub();
                 };
@@ -347,6 +352,7 @@ namespace auction_forest_desktop.Moduls
             {
                 messageTXT.ForeColor = Color.FromArgb(238, 45, 65);
                 messageTXT.Text = "Холболтын алдаа";
+                msg_timer = 0;
                 Debug.WriteLine("[send_money] " + ex.Message);
             }
         }
@@ -467,9 +473,18 @@ namespace auction_forest_desktop.Moduls
         {
             ping_timer?.Stop();
             // LeaveAuction is sent only if a connection was made. The form is already closed when
-            // the await resumes.
+            // the await resumes. A failed send is only logged, so the connection is still stopped.
             if (_hubConnected && _hubProxy != null)
-                await _hubProxy.Invoke("LeaveAuction", auction_id);
+            {
+                try
+                {
+                    await _hubProxy.Invoke("LeaveAuction", auction_id);
+                }
+                catch (Exception ex)
+                {
+                    Debug.WriteLine("[LeaveAuction] " + ex.Message);
+                }
+            }
             _hubConnection?.Stop();
             _hubConnection?.Dispose();
             // Decrements the shared open-dialog count. Each Auction form must increment it once
