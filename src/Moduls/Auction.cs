@@ -44,7 +44,7 @@ namespace auction_forest_desktop.Moduls
         private double max_price_clc = 0;
         private double up_price_percent_clc = 0;
 
-        private Timer ping_timer;
+        private Timer net_speed_timer;
 
         // ══════════════════════════════════════════════════════
         //  CONSTRUCTOR
@@ -59,10 +59,10 @@ namespace auction_forest_desktop.Moduls
             PaymentStatus1.Text = "";
             PaymentStatus2.Text = "";
 
-            ping_timer = new Timer();
-            ping_timer.Interval = 1000;
-            ping_timer.Tick += Ping_Timer_Tick;
-            ping_timer.Start();
+            net_speed_timer = new Timer();
+            net_speed_timer.Interval = 1000;
+            net_speed_timer.Tick += Net_Speed_Timer_Tick;
+            net_speed_timer.Start();
 
             auction_details(auction_id);
         }
@@ -434,7 +434,7 @@ namespace auction_forest_desktop.Moduls
         /// On the first tick the previous values are 0, so the figure is the total since the
         /// interface came up.
         /// </summary>
-        private void Ping_Timer_Tick(object sender, EventArgs e)
+        private void Net_Speed_Timer_Tick(object sender, EventArgs e)
         {
             // LAN interface-ийг автоматаар олно
             var iface = System.Net.NetworkInformation.NetworkInterface
@@ -471,7 +471,7 @@ namespace auction_forest_desktop.Moduls
 
         private async void Auction_FormClosed(object sender, FormClosedEventArgs e)
         {
-            ping_timer?.Stop();
+            net_speed_timer?.Stop();
             // LeaveAuction is sent only if a connection was made. The form is already closed when
             // the await resumes. A failed send is only logged, so the connection is still stopped.
             if (_hubConnected && _hubProxy != null)
