@@ -61,18 +61,18 @@ namespace tests
             Assert.Equal(2, Ui.Run(() => Ui.Find<ListBoxControl>(form, "auction_request_org_listbox").Items.Count));
             Assert.Equal("ДУУДЛАГА ХУДАЛДАА НЭЭГДСЭН", Ui.Text(form, "auction_status"));
             Assert.Equal("ҮНЭ ИЛГЭЭХ", Ui.Run(() => form.send_money_btn.Text));
-            Assert.StartsWith("БАГА ДҮН: ", Ui.Text(form, "PaymentStatus1"));
-            Assert.StartsWith("ДЭЭД ДҮН: ", Ui.Text(form, "PaymentStatus2"));
+            Assert.StartsWith("БАГА ДҮН: ", Ui.Text(form, "lower_boundTXT"));
+            Assert.StartsWith("ДЭЭД ДҮН: ", Ui.Text(form, "upper_boundTXT"));
             Assert.Matches(@"^\d\d:\d\d$", Ui.Text(form, "time_counter"));
 
             // A second window on another auction keeps its own bounds, and so does the first.
             var other = Ui.Open("2", "11", "101");
-            Ui.WaitFor(() => Ui.Text(other, "PaymentStatus1") != "");
-            string lower = Ui.Text(form, "PaymentStatus1");
+            Ui.WaitFor(() => Ui.Text(other, "lower_boundTXT") != "");
+            string lower = Ui.Text(form, "lower_boundTXT");
             server.Offer("1", "12", "102", lower.Replace("БАГА ДҮН: ", "").Replace(",", ""));
-            Ui.WaitFor(() => Ui.Text(form, "PaymentStatus1") != lower);
-            Assert.Equal(49998, Bound(form, "PaymentStatus2") - Bound(form, "PaymentStatus1"));
-            Assert.Equal(198, Bound(other, "PaymentStatus2") - Bound(other, "PaymentStatus1"));
+            Ui.WaitFor(() => Ui.Text(form, "lower_boundTXT") != lower);
+            Assert.Equal(49998, Bound(form, "upper_boundTXT") - Bound(form, "lower_boundTXT"));
+            Assert.Equal(198, Bound(other, "upper_boundTXT") - Bound(other, "lower_boundTXT"));
             Ui.Close(other);
             Ui.Close(form);
         }
@@ -84,8 +84,8 @@ namespace tests
         public void An_offer_at_the_lower_bound_is_accepted_and_one_under_it_refused()
         {
             var form = Ui.Open("1", "11", "101");
-            Ui.WaitFor(() => Ui.Run(() => form.send_money_btn.Enabled) && Ui.Text(form, "PaymentStatus1") != "");
-            string lower = Ui.Text(form, "PaymentStatus1").Replace("БАГА ДҮН: ", "");
+            Ui.WaitFor(() => Ui.Run(() => form.send_money_btn.Enabled) && Ui.Text(form, "lower_boundTXT") != "");
+            string lower = Ui.Text(form, "lower_boundTXT").Replace("БАГА ДҮН: ", "");
             var message = Ui.Find<LabelControl>(form, "messageTXT");
 
             Ui.Run(() => Ui.Find<TextEdit>(form, "call_price").Text = lower);

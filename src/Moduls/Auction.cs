@@ -56,8 +56,8 @@ namespace auction_forest_desktop.Moduls
             Text = auction_name + " (" + auction_group_name + ")";
             server_org_id = org_id;
             server_auction_user_id = auction_user_id;
-            PaymentStatus1.Text = "";
-            PaymentStatus2.Text = "";
+            lower_boundTXT.Text = "";
+            upper_boundTXT.Text = "";
 
             net_speed_timer = new Timer();
             net_speed_timer.Interval = 1000;
@@ -276,7 +276,7 @@ namespace auction_forest_desktop.Moduls
                     date_time = p.c_date
                 }).ToList();
 
-                UpdatePaymentStatus();
+                UpdatePriceBounds();
             }
 
             // ── Оролцогч АЖ ──
@@ -370,7 +370,7 @@ namespace auction_forest_desktop.Moduls
         /// This refreshes the lower and upper bound labels from the latest offers. It is called
         /// only when a tick carries price offers.
         /// </summary>
-        private void UpdatePaymentStatus()
+        private void UpdatePriceBounds()
         {
             try
             {
@@ -383,13 +383,13 @@ namespace auction_forest_desktop.Moduls
                 // 1,000,000 at 5%, highest offer 1,200,000, gives min 1,200,001 and max 1,200,001
                 // + 50,000 - 2 = 1,249,999.
                 double max = min + (orginal_price_clc * up_price_percent_clc / 100) - 2;
-                PaymentStatus1.Text = "БАГА ДҮН: " + function.string_to_moneyTXT(min.ToString());
-                PaymentStatus2.Text = "ДЭЭД ДҮН: " + function.string_to_moneyTXT(max.ToString());
+                lower_boundTXT.Text = "БАГА ДҮН: " + function.string_to_moneyTXT(min.ToString());
+                upper_boundTXT.Text = "ДЭЭД ДҮН: " + function.string_to_moneyTXT(max.ToString());
             }
             catch
             {
-                PaymentStatus1.Text = "БАГА ДҮН: " + function.string_to_moneyTXT(orginal_price_clc.ToString());
-                PaymentStatus2.Text = "ДЭЭД ДҮН: " + function.string_to_moneyTXT(
+                lower_boundTXT.Text = "БАГА ДҮН: " + function.string_to_moneyTXT(orginal_price_clc.ToString());
+                upper_boundTXT.Text = "ДЭЭД ДҮН: " + function.string_to_moneyTXT(
                     (orginal_price_clc + (orginal_price_clc * up_price_percent_clc / 100) - 2).ToString());
             }
         }
@@ -538,8 +538,8 @@ namespace auction_forest_desktop.Moduls
         private DevExpress.XtraEditors.LabelControl auction_status;
         private DevExpress.XtraEditors.LabelControl messageTXT;
         protected DevExpress.XtraEditors.SimpleButton simpleButton1;
-        private DevExpress.XtraEditors.LabelControl PaymentStatus1;
-        private DevExpress.XtraEditors.LabelControl PaymentStatus2;
+        private DevExpress.XtraEditors.LabelControl lower_boundTXT;
+        private DevExpress.XtraEditors.LabelControl upper_boundTXT;
         private DevExpress.XtraEditors.LabelControl DownloadTXT;
         private DevExpress.XtraLayout.LayoutControlItem DownloadTXT_das;
 
@@ -576,8 +576,8 @@ namespace auction_forest_desktop.Moduls
             layoutControl1 = new DevExpress.XtraLayout.LayoutControl();
             DownloadTXT = new DevExpress.XtraEditors.LabelControl();
             panel3 = new System.Windows.Forms.Panel();
-            PaymentStatus2 = new DevExpress.XtraEditors.LabelControl();
-            PaymentStatus1 = new DevExpress.XtraEditors.LabelControl();
+            upper_boundTXT = new DevExpress.XtraEditors.LabelControl();
+            lower_boundTXT = new DevExpress.XtraEditors.LabelControl();
             messageTXT = new DevExpress.XtraEditors.LabelControl();
             send_money_btn = new DevExpress.XtraEditors.SimpleButton();
             tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
@@ -663,8 +663,8 @@ namespace auction_forest_desktop.Moduls
             // panel3
             //
             panel3.BackColor = Color.White;
-            panel3.Controls.Add(PaymentStatus2);
-            panel3.Controls.Add(PaymentStatus1);
+            panel3.Controls.Add(upper_boundTXT);
+            panel3.Controls.Add(lower_boundTXT);
             panel3.Controls.Add(messageTXT);
             panel3.Controls.Add(send_money_btn);
             panel3.Controls.Add(tableLayoutPanel1);
@@ -678,33 +678,33 @@ namespace auction_forest_desktop.Moduls
             panel3.Size = new Size(1219, 275);
             panel3.TabIndex = 5;
             //
-            // PaymentStatus2
+            // upper_boundTXT
             //
-            PaymentStatus2.Appearance.Font = new Font("Tahoma", 12F, FontStyle.Bold, GraphicsUnit.Point, 0);
-            PaymentStatus2.Appearance.ForeColor = Color.Green;
-            PaymentStatus2.Appearance.Options.UseFont = true;
-            PaymentStatus2.Appearance.Options.UseForeColor = true;
-            PaymentStatus2.Location = new Point(329, 129);
-            PaymentStatus2.Margin = new Padding(3, 4, 3, 4);
-            PaymentStatus2.Name = "PaymentStatus2";
-            PaymentStatus2.Padding = new Padding(12, 0, 0, 0);
-            PaymentStatus2.Size = new Size(256, 24);
-            PaymentStatus2.TabIndex = 21;
-            PaymentStatus2.Text = "БАГА ДҮН: 312.100.100";
+            upper_boundTXT.Appearance.Font = new Font("Tahoma", 12F, FontStyle.Bold, GraphicsUnit.Point, 0);
+            upper_boundTXT.Appearance.ForeColor = Color.Green;
+            upper_boundTXT.Appearance.Options.UseFont = true;
+            upper_boundTXT.Appearance.Options.UseForeColor = true;
+            upper_boundTXT.Location = new Point(329, 129);
+            upper_boundTXT.Margin = new Padding(3, 4, 3, 4);
+            upper_boundTXT.Name = "upper_boundTXT";
+            upper_boundTXT.Padding = new Padding(12, 0, 0, 0);
+            upper_boundTXT.Size = new Size(256, 24);
+            upper_boundTXT.TabIndex = 21;
+            upper_boundTXT.Text = "БАГА ДҮН: 312.100.100";
             //
-            // PaymentStatus1
+            // lower_boundTXT
             //
-            PaymentStatus1.Appearance.Font = new Font("Tahoma", 12F, FontStyle.Bold, GraphicsUnit.Point, 0);
-            PaymentStatus1.Appearance.ForeColor = Color.Red;
-            PaymentStatus1.Appearance.Options.UseFont = true;
-            PaymentStatus1.Appearance.Options.UseForeColor = true;
-            PaymentStatus1.Location = new Point(15, 129);
-            PaymentStatus1.Margin = new Padding(3, 4, 3, 4);
-            PaymentStatus1.Name = "PaymentStatus1";
-            PaymentStatus1.Padding = new Padding(12, 0, 0, 0);
-            PaymentStatus1.Size = new Size(256, 24);
-            PaymentStatus1.TabIndex = 20;
-            PaymentStatus1.Text = "БАГА ДҮН: 312.100.100";
+            lower_boundTXT.Appearance.Font = new Font("Tahoma", 12F, FontStyle.Bold, GraphicsUnit.Point, 0);
+            lower_boundTXT.Appearance.ForeColor = Color.Red;
+            lower_boundTXT.Appearance.Options.UseFont = true;
+            lower_boundTXT.Appearance.Options.UseForeColor = true;
+            lower_boundTXT.Location = new Point(15, 129);
+            lower_boundTXT.Margin = new Padding(3, 4, 3, 4);
+            lower_boundTXT.Name = "lower_boundTXT";
+            lower_boundTXT.Padding = new Padding(12, 0, 0, 0);
+            lower_boundTXT.Size = new Size(256, 24);
+            lower_boundTXT.TabIndex = 20;
+            lower_boundTXT.Text = "БАГА ДҮН: 312.100.100";
             //
             // messageTXT
             //
