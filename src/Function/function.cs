@@ -19,7 +19,6 @@ namespace auction_forest_desktop.Function
                 string d = Convert.ToDateTime(value).Day.ToString().Length < 2 ? "0" + Convert.ToDateTime(value).Day.ToString() : Convert.ToDateTime(value).Day.ToString();
                 string h= Convert.ToDateTime(value).Hour.ToString().Length < 2 ? "0" + Convert.ToDateTime(value).Hour.ToString() : Convert.ToDateTime(value).Hour.ToString();
                 string min = Convert.ToDateTime(value).Minute.ToString().Length < 2 ? "0" + Convert.ToDateTime(value).Minute.ToString() : Convert.ToDateTime(value).Minute.ToString();
-                string s = Convert.ToDateTime(value).Second.ToString().Length < 2 ? "0" + Convert.ToDateTime(value).Second.ToString() : Convert.ToDateTime(value).Second.ToString();
                 return y + "-" + m + "-" + d + " "+h+":"+min;
             }
             catch
